@@ -1,0 +1,329 @@
+using QuestModels;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace QuestStorage
+{
+	/// <summary>
+	/// Holds every quest of one table file in file order; Save writes them back in the layout the
+	/// constructor reads.
+	/// </summary>
+	internal class QuestFile
+	{
+		public List<Quest> Quests = new List<Quest>();
+
+		private BinaryReader reader;
+
+		private FileStream stream;
+
+		private byte[] header = new byte[2];
+
+		/// <summary>
+		/// Each quest record always has this many reward entries of 12 bytes each, used or not.
+		/// </summary>
+		private byte rewardCount = 12;
+
+		/// <summary>
+		/// Linear scan returning the first quest with this ID, or null when none matches.
+		/// </summary>
+		public Quest this[ushort id]
+		{
+			get
+			{
+				foreach (Quest current in this.Quests)
+				{
+					bool flag = current.ID == id;
+					if (flag)
+					{
+						return current;
+					}
+				}
+				return null;
+			}
+		}
+
+		public QuestFile(string path)
+		{
+			bool flag = !File.Exists(path);
+			if (flag)
+			{
+				throw new Exception("File does not exists");
+			}
+			// The stream is disposed only after every quest is read; an exception during reading
+			// leaves the file open.
+			this.stream = File.Open(path, FileMode.Open);
+			this.reader = new BinaryReader(this.stream);
+			// The two leading bytes are kept unread and written back unchanged by Save.
+			this.header = this.reader.ReadBytes(2);
+			short num = this.reader.ReadInt16();
+			short num2 = 0;
+			// The count is a signed 16-bit value, so a negative count reads no quests.
+			while ((int)num2 < (int)num)
+			{
+				this.ReadQuest();
+				num2 += 1;
+			}
+			this.stream.Dispose();
+		}
+
+		private void ReadQuest()
+		{
+			Quest quest = new Quest();
+			// Field order here must match Save exactly, since the file has no field markers.
+			this.ReadHeader(quest);
+			this.ReadObjectives(quest);
+			this.ReadSlots(quest);
+			this.ReadRewards(quest);
+			quest.StartScript = this.ReadString();
+			quest.ActionScript = this.ReadString();
+			quest.FinishScript = this.ReadString();
+			this.Quests.Add(quest);
+		}
+
+		private void ReadHeader(Quest quest)
+		{
+			// This is the record length; it is skipped on read and recomputed from DataLen on
+			// write.
+			this.reader.ReadUInt32();
+			quest.ID = this.reader.ReadUInt16();
+			quest.Title = this.reader.ReadUInt16();
+			quest.Description = this.reader.ReadUInt16();
+			// Unknown byte runs are kept by key 1 to 6 so they round-trip unchanged; WriteHeader
+			// needs all six keys.
+			quest.dataBlocks.Add(1, this.reader.ReadBytes(7));
+			quest.MinLevel = this.reader.ReadByte();
+			quest.MaxLevel = this.reader.ReadByte();
+			quest.dataBlocks.Add(2, this.reader.ReadBytes(1));
+			quest.StartingNPC = this.reader.ReadUInt16();
+			quest.dataBlocks.Add(3, this.reader.ReadBytes(24));
+			quest.Predesessor = this.reader.ReadUInt16();
+			quest.dataBlocks.Add(4, this.reader.ReadBytes(2));
+			quest.MultiQuest = this.reader.ReadByte();
+			quest.NeedClass = this.reader.ReadByte();
+			quest.dataBlocks.Add(5, this.reader.ReadBytes(15));
+			quest.NeedLevel = this.reader.ReadByte();
+			quest.dataBlocks.Add(6, this.reader.ReadBytes(6));
+		}
+
+		private void WriteHeader(BinaryWriter writer, Quest quest)
+		{
+			writer.Write(quest.DataLen);
+			writer.Write(quest.ID);
+			writer.Write(quest.Title);
+			writer.Write(quest.Description);
+			writer.Write(quest.dataBlocks[1]);
+			writer.Write(quest.MinLevel);
+			writer.Write(quest.MaxLevel);
+			writer.Write(quest.dataBlocks[2]);
+			writer.Write(quest.StartingNPC);
+			writer.Write(quest.dataBlocks[3]);
+			writer.Write(quest.Predesessor);
+			writer.Write(quest.dataBlocks[4]);
+			writer.Write(quest.MultiQuest);
+			writer.Write(quest.NeedClass);
+			writer.Write(quest.dataBlocks[5]);
+			writer.Write(quest.NeedLevel);
+			writer.Write(quest.dataBlocks[6]);
+		}
+
+		private void ReadRewards(Quest quest)
+		{
+			byte b = 0;
+			while ((int)b < (int)this.rewardCount)
+			{
+				iQuest.QuestReward questReward = new iQuest.QuestReward
+				{
+					isGiven = this.reader.ReadByte(),
+					Type = (iQuest.QuestReward.RewardType)this.reader.ReadByte(),
+					unkShort = this.reader.ReadUInt16()
+				};
+				bool flag = questReward.Type == iQuest.QuestReward.RewardType.Item;
+				if (flag)
+				{
+					questReward.Value = this.reader.ReadUInt16();
+					questReward.ItemCount = this.reader.ReadUInt16();
+					questReward.unkDword = this.reader.ReadUInt32();
+				}
+				else
+				{
+					// Non-item rewards keep an 8-byte amount where item rewards keep value, count
+					// and dword, so every entry is 12 bytes.
+					questReward.Amount = this.reader.ReadUInt64();
+				}
+				quest.rewards.Add(questReward);
+				b += 1;
+			}
+			Stream baseStream = this.reader.BaseStream;
+			// These 6 bytes are skipped and never written back, yet Save writes three 2-byte
+			// script lengths in this place.
+			baseStream.Position += 6L;
+			quest.RewardData = this.reader.ReadBytes(18);
+		}
+
+		public void Save(string path)
+		{
+			FileStream fileStream = File.Create(path);
+			BinaryWriter binaryWriter = new BinaryWriter(fileStream);
+			binaryWriter.Write(this.header);
+			// Written as a signed 16-bit count, matching what the constructor reads.
+			binaryWriter.Write((short)this.Quests.Count);
+			for (int i = 0; i < this.Quests.Count; i++)
+			{
+				this.WriteHeader(binaryWriter, this.Quests[i]);
+				byte b = 0;
+				foreach (QuestObjective current in this.Quests[i].objectives)
+				{
+					b += 1;
+					binaryWriter.Write(Convert.ToByte(current.isActive));
+					binaryWriter.Write(Convert.ToByte(current.isMob));
+					binaryWriter.Write(current.ID);
+					binaryWriter.Write(Convert.ToByte(current.HasToBeKilled));
+					binaryWriter.Write(current.Amount);
+				}
+				// Pads to the fixed 5 objective records of 6 bytes each; more than 5 objectives
+				// would make the count negative and add no padding.
+				for (int j = 0; j < 5 - (int)b; j++)
+				{
+					this.WritePadding(binaryWriter, 6);
+				}
+				byte b2 = 0;
+				foreach (QuestSlot current2 in this.Quests[i].slots)
+				{
+					b2 += 1;
+					binaryWriter.Write(current2.isActive);
+					binaryWriter.Write(current2.Type);
+					binaryWriter.Write(current2.ID);
+					binaryWriter.Write(current2.Amount);
+				}
+				// Pads to the fixed 10 slot records of 6 bytes each.
+				for (int k = 0; k < 10 - (int)b2; k++)
+				{
+					this.WritePadding(binaryWriter, 6);
+				}
+				binaryWriter.Write(this.Quests[i].ItemData);
+				byte b3 = 0;
+				foreach (iQuest.QuestReward current3 in this.Quests[i].rewards)
+				{
+					b3 += 1;
+					binaryWriter.Write(current3.isGiven);
+					switch (current3.Type)
+					{
+					// Type codes are written explicitly; a type outside these four writes no type
+					// byte and shifts the rest of the record.
+					case iQuest.QuestReward.RewardType.Exp:
+						binaryWriter.Write((byte)0);
+						break;
+					case iQuest.QuestReward.RewardType.Money:
+						binaryWriter.Write((byte)1);
+						break;
+					case iQuest.QuestReward.RewardType.Item:
+						binaryWriter.Write((byte)2);
+						break;
+					case iQuest.QuestReward.RewardType.Fame:
+						binaryWriter.Write((byte)4);
+						break;
+					}
+					binaryWriter.Write(current3.unkShort);
+					bool flag = current3.Type == iQuest.QuestReward.RewardType.Item;
+					if (flag)
+					{
+						binaryWriter.Write(current3.Value);
+						binaryWriter.Write(current3.ItemCount);
+						binaryWriter.Write(current3.unkDword);
+					}
+					else
+					{
+						binaryWriter.Write(current3.Amount);
+					}
+				}
+				// Pads up to 12 reward entries of 12 bytes each; the arithmetic is int, so more
+				// than 12 rewards write no padding.
+				for (int l = 0; l < (int)(this.rewardCount - b3); l++)
+				{
+					this.WritePadding(binaryWriter, 12);
+				}
+				// Lengths count the terminating zero; the order is start, finish, action, while
+				// the strings below follow start, action, finish.
+				binaryWriter.Write((ushort)(this.Quests[i].StartScript.Length + 1));
+				binaryWriter.Write((ushort)(this.Quests[i].FinishScript.Length + 1));
+				binaryWriter.Write((ushort)(this.Quests[i].ActionScript.Length + 1));
+				binaryWriter.Write(this.Quests[i].RewardData);
+				this.WriteString(binaryWriter, this.Quests[i].StartScript);
+				this.WriteString(binaryWriter, this.Quests[i].ActionScript);
+				this.WriteString(binaryWriter, this.Quests[i].FinishScript);
+			}
+			fileStream.Close();
+			fileStream.Dispose();
+		}
+
+		private void ReadSlots(Quest quest)
+		{
+			for (byte b = 0; b < 10; b += 1)
+			{
+				QuestSlot item = new QuestSlot
+				{
+					isActive = this.reader.ReadByte(),
+					Type = this.reader.ReadByte(),
+					ID = this.reader.ReadUInt16(),
+					Amount = this.reader.ReadUInt16()
+				};
+				quest.slots.Add(item);
+			}
+			quest.ItemData = this.reader.ReadBytes(284);
+		}
+
+		private void ReadObjectives(Quest quest)
+		{
+			for (int i = 0; i < 5; i++)
+			{
+				QuestObjective item = new QuestObjective
+				{
+					isActive = Convert.ToBoolean(this.reader.ReadByte()),
+					isMob = Convert.ToBoolean(this.reader.ReadByte()),
+					ID = this.reader.ReadUInt16(),
+					HasToBeKilled = Convert.ToBoolean(this.reader.ReadByte()),
+					Amount = this.reader.ReadByte()
+				};
+				quest.objectives.Add(item);
+			}
+		}
+
+		private string ReadString()
+		{
+			int num = 0;
+			byte[] array = new byte[256];
+			byte b;
+			// Reads up to a zero byte; the buffer doubles when full, so any length fits.
+			while ((b = this.reader.ReadByte()) != 0)
+			{
+				bool flag = array.Length == num;
+				if (flag)
+				{
+					Array.Resize<byte>(ref array, array.Length * 2);
+				}
+				array[num++] = b;
+			}
+			// Encoding.Default is the system ANSI code page, so text round-trips only on a machine
+			// with the same code page.
+			return Encoding.Default.GetString(array, 0, num);
+		}
+
+		private void WritePadding(BinaryWriter writer, int count)
+		{
+			for (int i = 0; i < count; i++)
+			{
+				writer.Write((byte)0);
+			}
+		}
+
+		private void WriteString(BinaryWriter writer, string text)
+		{
+			// Length counts in DataLen and in Save use string.Length, which match the byte count
+			// only when each character encodes to one byte.
+			writer.Write(Encoding.Default.GetBytes(text));
+			writer.Write((byte)0);
+		}
+	}
+}

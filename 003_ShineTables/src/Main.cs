@@ -37,6 +37,7 @@ namespace Shine_Tables
             {
                 // Element 0 of the command-line array is the program path, so element 1 is the
                 // first argument passed to it.
+                IsArgumentStatup = true;
                 OpenPath(Environment.GetCommandLineArgs()[1]);
             }
         }
@@ -544,10 +545,10 @@ namespace Shine_Tables
 
                 // Clear Any Previously Loaded Tabs
                 IsClosing = true;
-                // Clearing the old tabs raises Tables_SelectedIndexChanged. IsClosing keeps it
-                // from reading grids that are being removed.
+                // Clearing the old tabs and adding the first new one raise
+                // Tables_SelectedIndexChanged. IsClosing keeps it from reading grids that are
+                // being removed or not yet added.
                 Tables.TabPages.Clear();
-                IsClosing = false;
 
                 // Loop All SubTables And Load Them;
                 foreach (Table TableEntry in OpenTable.Tables)
@@ -572,6 +573,7 @@ namespace Shine_Tables
                     Tables.TabPages[TableEntry.Name].Controls.Add(Grid);
                     LoadedGrids.Add(Grid);
                 }
+                IsClosing = false;
                 SetStatus(Color.Green, "Opened {0} Successfully!", Path.GetFileName(OpenTable.FilePath));
                 // The first tab is selected at this point, so the counts come from the first
                 // table.

@@ -122,20 +122,26 @@ namespace ShineTables.Tests
             Assert.Equal(new[] { "Changed To Table Shops!", "Rows: 1", "Columns: 2" },
                 new[] { Label(Window, "Status"), Label(Window, "RowCount"), Label(Window, "ColumnCount") });
             Assert.True(Editor.IsDisposed);
+
+            // Opening again from there clears the tabs while a grid on the second one has the focus
+            Grid(Window, 1).Focus();
+            Call(Window, "OpenPath", Get<Shine_Tables.Lib.ShineTable>(Window, "OpenTable").FilePath);
+            Assert.Equal("Opened items.txt Successfully!", Label(Window, "Status"));
         }
 
         [Fact]
         public void CopiedRowsPasteOnlyIntoMatchingColumns()
         {
             Main Window = Opened(TableFile("items.txt", Items));
-            Select(Grid(Window, 0), 0, 2);
+            ((DataTable)Grid(Window, 0).DataSource).DefaultView.RowFilter = "ID <> '2'";
+            Select(Grid(Window, 0), 0, 1);
 
             Click(Window, "CopyRows");
             Click(Window, "PasteRows");
 
             DataTable Table = (DataTable)Grid(Window, 0).DataSource;
             Assert.Equal(new[] { "Sword", "Shield", "Bow", "Sword", "Bow" }, Table.Rows.Cast<DataRow>().Select(Row => (string)Row[1]));
-            Assert.Equal("Rows: 5", Label(Window, "RowCount"));
+            Assert.Equal("Rows: 4", Label(Window, "RowCount"));
 
             Get<TabControl>(Window, "Tables").SelectedIndex = 1;
             Click(Window, "PasteRows");
@@ -145,10 +151,26 @@ namespace ShineTables.Tests
         }
 
         [Fact]
+        public void RowTypedIntoTheNewRowLineIsKept()
+        {
+            Main Window = Opened(TableFile("items.txt", Items));
+            DataGridView Table = Grid(Window, 0);
+
+            Table.CurrentCell = Table.Rows[Table.NewRowIndex].Cells[0];
+            Table.BeginEdit(true);
+            Table.EditingControl.Text = "4";
+            Table.EndEdit();
+
+            Assert.Equal("4", ((DataTable)Table.DataSource).Rows[3][0]);
+            Assert.Equal("Rows: 4", Label(Window, "RowCount"));
+        }
+
+        [Fact]
         public void CopyAndPasteAddsSelectedRowsAtTheEnd()
         {
             Main Window = Opened(TableFile("items.txt", Items));
-            Select(Grid(Window, 0), 1, 2);
+            ((DataTable)Grid(Window, 0).DataSource).DefaultView.RowFilter = "ID <> '1'";
+            Select(Grid(Window, 0), 0, 1);
 
             Click(Window, "CopyAndPaste");
 

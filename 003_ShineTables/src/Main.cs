@@ -94,6 +94,15 @@ namespace Shine_Tables
             SetRowAmount(ActiveTable.Rows.Count - 1);
         }
 
+        private void CurrentTableView_CellEndEdit(object Sender, DataGridViewCellEventArgs Args)
+        {
+            // Commit The Edited Row At Once. Under Mono the grid otherwise cancels a row typed into
+            // its new-row line when the next one starts, and fails on the row it removed.
+            DataGridView ActiveTable = (DataGridView)Sender;
+            ActiveTable.BindingContext[ActiveTable.DataSource].EndCurrentEdit();
+            SetRowAmount(ActiveTable.Rows.Count - 1);
+        }
+
         /// <summary>
         /// The row list is sorted ascending, so the first and last entries give the lowest and
         /// highest selected index.
@@ -190,7 +199,9 @@ namespace Shine_Tables
             // Close Loaded File
             IsClosing = true;
             // Clearing the tabs raises Tables_SelectedIndexChanged. The IsClosing flag stops that
-            // handler from updating the status bar while no grid is left to read.
+            // handler from updating the status bar while no grid is left to read. Focus leaves the
+            // grids first: Mono's TabControl fails when a removed tab holds the focused control.
+            Tables.Focus();
             Tables.TabPages.Clear();
             IsClosing = false;
             SetStatus(Color.Green, "Closed File {0}!", Path.GetFileName(OpenTable.FilePath));
@@ -255,7 +266,7 @@ namespace Shine_Tables
                             IsContainingBadData = true;
                             break;
                         }
-                        FakeTable.ImportRow(OriginalTable.Rows[Row.Index]);
+                        FakeTable.ImportRow(((DataRowView)Row.DataBoundItem).Row);
                     }
 
                     // Serialize Data Into Memory Stream
@@ -372,7 +383,7 @@ namespace Shine_Tables
                     DataTable Data = (DataTable)ActiveTable.DataSource;
                     // Any row that cannot be imported, such as the placeholder, is skipped without
                     // stopping the rest.
-                    Data.ImportRow(Data.Rows[Row.Index]);
+                    Data.ImportRow(((DataRowView)Row.DataBoundItem).Row);
                 }
                 catch { }
             }
@@ -547,7 +558,8 @@ namespace Shine_Tables
                 IsClosing = true;
                 // Clearing the old tabs and adding the first new one raise
                 // Tables_SelectedIndexChanged. IsClosing keeps it from reading grids that are
-                // being removed or not yet added.
+                // being removed or not yet added. Focus leaves the old grids first, as in CloseFile_Click.
+                Tables.Focus();
                 Tables.TabPages.Clear();
 
                 // Loop All SubTables And Load Them;
@@ -568,6 +580,7 @@ namespace Shine_Tables
                     Grid.UserDeletedRow += CurrentTableView_UserDeletedRow;
                     Grid.KeyDown += CurrentTableView_KeyDown;
                     Grid.UserAddedRow += CurrentTableView_UserAddedRow;
+                    Grid.CellEndEdit += CurrentTableView_CellEndEdit;
                     // The tab page is looked up by its key, which is the table name. With
                     // duplicate names this finds the first matching page.
                     Tables.TabPages[TableEntry.Name].Controls.Add(Grid);

@@ -42,10 +42,9 @@ namespace Shine_Tables
 
             // Put The Table's Own Rows In That Order, So The Grid And Save Follow It
             List<object[]> Ordered = (Descending.Checked ? Items.OrderByDescending(Key) : Items.OrderBy(Key)).ToList();
-            Table.Rows.Clear();
-            foreach (object[] Item in Ordered)
+            for (int Position = 0; Position < Ordered.Count; Position++)
             {
-                Table.Rows.Add(Item);
+                Table.Rows[Position].ItemArray = Ordered[Position];
             }
             Close();
         }

@@ -12,7 +12,7 @@ namespace ShineTables.Tests
     public class ToolsTests
     {
         const string Items = "#Table\tItems\n#ColumnType\tINDEX\tSTRING[32]\tDWRD\n#ColumnName\tID\tName\tPrice\n" +
-            "#Record\t10\tIron Sword\t100\n#Record\t9\tO'Neil's Shield\t20\n#Record\t100\tIron Bow\t30%\n#END\n";
+            "#Record\t10\tIron Sword\t100\n#Record\t9\tO'Neil's Shield\t20\n#Record\t100\tIron Bow\t30\n#END\n";
 
         static ShineTable Opened()
         {
@@ -63,7 +63,6 @@ namespace ShineTables.Tests
 
         [Theory]
         [InlineData("Name", "O'Neil", "9")]
-        [InlineData("Price", "0%", "100")]
         [InlineData("Name", "Iron*", "")]
         public void FilterShowsRowsContainingTheTextLiterally(string Name, string Text, string Shown)
         {

@@ -558,7 +558,8 @@ namespace Shine_Tables
                 IsClosing = true;
                 // Clearing the old tabs and adding the first new one raise
                 // Tables_SelectedIndexChanged. IsClosing keeps it from reading grids that are
-                // being removed or not yet added. Focus leaves the old grids first, as in CloseFile_Click.
+                // being removed or not yet added. Focus leaves the old grids first, as in
+                // CloseFile_Click.
                 Tables.Focus();
                 Tables.TabPages.Clear();
 

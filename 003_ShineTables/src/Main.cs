@@ -103,6 +103,12 @@ namespace Shine_Tables
             SetRowAmount(ActiveTable.Rows.Count - 1);
         }
 
+        private void CurrentTableView_CellBeginEdit(object Sender, DataGridViewCellCancelEventArgs Args)
+        {
+            // Mono's grid starts an edit on Ctrl+C/Ctrl+V before KeyDown runs, so no edit starts while Ctrl is held
+            Args.Cancel = (ModifierKeys & Keys.Control) == Keys.Control;
+        }
+
         /// <summary>
         /// The row list is sorted ascending, so the first and last entries give the lowest and
         /// highest selected index.
@@ -582,6 +588,7 @@ namespace Shine_Tables
                     Grid.KeyDown += CurrentTableView_KeyDown;
                     Grid.UserAddedRow += CurrentTableView_UserAddedRow;
                     Grid.CellEndEdit += CurrentTableView_CellEndEdit;
+                    Grid.CellBeginEdit += CurrentTableView_CellBeginEdit;
                     // The tab page is looked up by its key, which is the table name. With
                     // duplicate names this finds the first matching page.
                     Tables.TabPages[TableEntry.Name].Controls.Add(Grid);

@@ -35,7 +35,8 @@ namespace ShineTables.Tests
         }
 
         static readonly byte[] ItemReward = { 1, 2, 0, 0, 0x89, 0x13, 3, 0, 0, 0, 0, 0 };
-        static readonly byte[] MoneyReward = { 1, 1, 0, 0, 0x39, 0x30, 0, 0, 0, 0, 0, 0 };
+        // A money reward, then one of type 3, which RewardType has no member for
+        static readonly byte[] MoneyReward = { 1, 1, 0, 0, 0x39, 0x30, 0, 0, 0, 0, 0, 0, 1, 3, 0, 0, 7, 0, 0, 0, 0, 0, 0, 0 };
 
         static string QuestFilePath()
         {

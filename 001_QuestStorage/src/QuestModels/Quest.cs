@@ -2,6 +2,7 @@ using QuestStorage;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Text;
 
 namespace QuestModels
 {
@@ -49,16 +50,16 @@ namespace QuestModels
 		private ushort predesessor;
 
 		/// <summary>
-		/// Fixed part plus three zero-terminated scripts. For example, scripts of 10, 0 and 5
-		/// characters give 616 + 11 + 1 + 6 = 634.
+		/// Fixed part plus three zero-terminated scripts, counted as encoded bytes. For example,
+		/// scripts of 10, 0 and 5 bytes give 616 + 11 + 1 + 6 = 634.
 		/// </summary>
 		public uint DataLen
 		{
 			get
 			{
-				uint num = (uint)(616 + (this.StartScript.Length + 1));
-				num += (uint)(this.ActionScript.Length + 1);
-				return num + (uint)(this.FinishScript.Length + 1);
+				uint num = (uint)(616 + (Encoding.Default.GetByteCount(this.StartScript) + 1));
+				num += (uint)(Encoding.Default.GetByteCount(this.ActionScript) + 1);
+				return num + (uint)(Encoding.Default.GetByteCount(this.FinishScript) + 1);
 			}
 		}
 

@@ -51,21 +51,26 @@ namespace QuestStorage
 			{
 				throw new Exception("File does not exists");
 			}
-			// The stream is disposed only after every quest is read; an exception during reading
-			// leaves the file open.
+			// The stream is disposed once reading ends, also when a read fails.
 			this.stream = File.Open(path, FileMode.Open);
-			this.reader = new BinaryReader(this.stream);
-			// The two leading bytes are kept unread and written back unchanged by Save.
-			this.header = this.reader.ReadBytes(2);
-			short num = this.reader.ReadInt16();
-			short num2 = 0;
-			// The count is a signed 16-bit value, so a negative count reads no quests.
-			while ((int)num2 < (int)num)
+			try
 			{
-				this.ReadQuest();
-				num2 += 1;
+				this.reader = new BinaryReader(this.stream);
+				// The two leading bytes are kept unread and written back unchanged by Save.
+				this.header = this.reader.ReadBytes(2);
+				short num = this.reader.ReadInt16();
+				short num2 = 0;
+				// The count is a signed 16-bit value, so a negative count reads no quests.
+				while ((int)num2 < (int)num)
+				{
+					this.ReadQuest();
+					num2 += 1;
+				}
 			}
-			this.stream.Dispose();
+			finally
+			{
+				this.stream.Dispose();
+			}
 		}
 
 		private void ReadQuest()
@@ -165,97 +170,107 @@ namespace QuestStorage
 		public void Save(string path)
 		{
 			FileStream fileStream = File.Create(path);
-			BinaryWriter binaryWriter = new BinaryWriter(fileStream);
-			binaryWriter.Write(this.header);
-			// Written as a signed 16-bit count, matching what the constructor reads.
-			binaryWriter.Write((short)this.Quests.Count);
-			for (int i = 0; i < this.Quests.Count; i++)
+			try
 			{
-				this.WriteHeader(binaryWriter, this.Quests[i]);
-				byte b = 0;
-				foreach (QuestObjective current in this.Quests[i].objectives)
+				BinaryWriter binaryWriter = new BinaryWriter(fileStream);
+				binaryWriter.Write(this.header);
+				// Written as a signed 16-bit count, matching what the constructor reads.
+				binaryWriter.Write((short)this.Quests.Count);
+				for (int i = 0; i < this.Quests.Count; i++)
 				{
-					b += 1;
-					binaryWriter.Write(Convert.ToByte(current.isActive));
-					binaryWriter.Write(Convert.ToByte(current.isMob));
-					binaryWriter.Write(current.ID);
-					binaryWriter.Write(Convert.ToByte(current.HasToBeKilled));
-					binaryWriter.Write(current.Amount);
-				}
-				// Pads to the fixed 5 objective records of 6 bytes each; more than 5 objectives
-				// would make the count negative and add no padding.
-				for (int j = 0; j < 5 - (int)b; j++)
-				{
-					this.WritePadding(binaryWriter, 6);
-				}
-				byte b2 = 0;
-				foreach (QuestSlot current2 in this.Quests[i].slots)
-				{
-					b2 += 1;
-					binaryWriter.Write(current2.isActive);
-					binaryWriter.Write(current2.Type);
-					binaryWriter.Write(current2.ID);
-					binaryWriter.Write(current2.Amount);
-				}
-				// Pads to the fixed 10 slot records of 6 bytes each.
-				for (int k = 0; k < 10 - (int)b2; k++)
-				{
-					this.WritePadding(binaryWriter, 6);
-				}
-				binaryWriter.Write(this.Quests[i].ItemData);
-				byte b3 = 0;
-				foreach (iQuest.QuestReward current3 in this.Quests[i].rewards)
-				{
-					b3 += 1;
-					binaryWriter.Write(current3.isGiven);
-					switch (current3.Type)
+					this.WriteHeader(binaryWriter, this.Quests[i]);
+					byte b = 0;
+					foreach (QuestObjective current in this.Quests[i].objectives)
 					{
-					// Type codes are written explicitly; a type outside these four writes no type
-					// byte and shifts the rest of the record.
-					case iQuest.QuestReward.RewardType.Exp:
-						binaryWriter.Write((byte)0);
-						break;
-					case iQuest.QuestReward.RewardType.Money:
-						binaryWriter.Write((byte)1);
-						break;
-					case iQuest.QuestReward.RewardType.Item:
-						binaryWriter.Write((byte)2);
-						break;
-					case iQuest.QuestReward.RewardType.Fame:
-						binaryWriter.Write((byte)4);
-						break;
+						b += 1;
+						binaryWriter.Write(Convert.ToByte(current.isActive));
+						binaryWriter.Write(Convert.ToByte(current.isMob));
+						binaryWriter.Write(current.ID);
+						binaryWriter.Write(Convert.ToByte(current.HasToBeKilled));
+						binaryWriter.Write(current.Amount);
 					}
-					binaryWriter.Write(current3.unkShort);
-					bool flag = current3.Type == iQuest.QuestReward.RewardType.Item;
-					if (flag)
+					// Pads to the fixed 5 objective records of 6 bytes each; more than 5 objectives
+					// would make the count negative and add no padding.
+					for (int j = 0; j < 5 - (int)b; j++)
 					{
-						binaryWriter.Write(current3.Value);
-						binaryWriter.Write(current3.ItemCount);
-						binaryWriter.Write(current3.unkDword);
+						this.WritePadding(binaryWriter, 6);
 					}
-					else
+					byte b2 = 0;
+					foreach (QuestSlot current2 in this.Quests[i].slots)
 					{
-						binaryWriter.Write(current3.Amount);
+						b2 += 1;
+						binaryWriter.Write(current2.isActive);
+						binaryWriter.Write(current2.Type);
+						binaryWriter.Write(current2.ID);
+						binaryWriter.Write(current2.Amount);
 					}
+					// Pads to the fixed 10 slot records of 6 bytes each.
+					for (int k = 0; k < 10 - (int)b2; k++)
+					{
+						this.WritePadding(binaryWriter, 6);
+					}
+					binaryWriter.Write(this.Quests[i].ItemData);
+					byte b3 = 0;
+					foreach (iQuest.QuestReward current3 in this.Quests[i].rewards)
+					{
+						b3 += 1;
+						binaryWriter.Write(current3.isGiven);
+						switch (current3.Type)
+						{
+						// Type codes are written explicitly; a type outside these four is written as it
+						// was read.
+						case iQuest.QuestReward.RewardType.Exp:
+							binaryWriter.Write((byte)0);
+							break;
+						case iQuest.QuestReward.RewardType.Money:
+							binaryWriter.Write((byte)1);
+							break;
+						case iQuest.QuestReward.RewardType.Item:
+							binaryWriter.Write((byte)2);
+							break;
+						case iQuest.QuestReward.RewardType.Fame:
+							binaryWriter.Write((byte)4);
+							break;
+						default:
+							binaryWriter.Write((byte)current3.Type);
+							break;
+						}
+						binaryWriter.Write(current3.unkShort);
+						bool flag = current3.Type == iQuest.QuestReward.RewardType.Item;
+						if (flag)
+						{
+							binaryWriter.Write(current3.Value);
+							binaryWriter.Write(current3.ItemCount);
+							binaryWriter.Write(current3.unkDword);
+						}
+						else
+						{
+							binaryWriter.Write(current3.Amount);
+						}
+					}
+					// Pads up to 12 reward entries of 12 bytes each; the arithmetic is int, so more
+					// than 12 rewards write no padding.
+					for (int l = 0; l < (int)(this.rewardCount - b3); l++)
+					{
+						this.WritePadding(binaryWriter, 12);
+					}
+					// Lengths count the encoded bytes and the terminating zero; they follow
+					// ScriptOffset's order start, finish, action, while the strings below follow
+					// start, action, finish.
+					binaryWriter.Write((ushort)(Encoding.Default.GetByteCount(this.Quests[i].StartScript) + 1));
+					binaryWriter.Write((ushort)(Encoding.Default.GetByteCount(this.Quests[i].FinishScript) + 1));
+					binaryWriter.Write((ushort)(Encoding.Default.GetByteCount(this.Quests[i].ActionScript) + 1));
+					binaryWriter.Write(this.Quests[i].RewardData);
+					this.WriteString(binaryWriter, this.Quests[i].StartScript);
+					this.WriteString(binaryWriter, this.Quests[i].ActionScript);
+					this.WriteString(binaryWriter, this.Quests[i].FinishScript);
 				}
-				// Pads up to 12 reward entries of 12 bytes each; the arithmetic is int, so more
-				// than 12 rewards write no padding.
-				for (int l = 0; l < (int)(this.rewardCount - b3); l++)
-				{
-					this.WritePadding(binaryWriter, 12);
-				}
-				// Lengths count the terminating zero; the order is start, finish, action, while
-				// the strings below follow start, action, finish.
-				binaryWriter.Write((ushort)(this.Quests[i].StartScript.Length + 1));
-				binaryWriter.Write((ushort)(this.Quests[i].FinishScript.Length + 1));
-				binaryWriter.Write((ushort)(this.Quests[i].ActionScript.Length + 1));
-				binaryWriter.Write(this.Quests[i].RewardData);
-				this.WriteString(binaryWriter, this.Quests[i].StartScript);
-				this.WriteString(binaryWriter, this.Quests[i].ActionScript);
-				this.WriteString(binaryWriter, this.Quests[i].FinishScript);
 			}
-			fileStream.Close();
-			fileStream.Dispose();
+			finally
+			{
+				fileStream.Close();
+				fileStream.Dispose();
+			}
 		}
 
 		private void ReadSlots(Quest quest)
@@ -320,8 +335,6 @@ namespace QuestStorage
 
 		private void WriteString(BinaryWriter writer, string text)
 		{
-			// Length counts in DataLen and in Save use string.Length, which match the byte count
-			// only when each character encodes to one byte.
 			writer.Write(Encoding.Default.GetBytes(text));
 			writer.Write((byte)0);
 		}

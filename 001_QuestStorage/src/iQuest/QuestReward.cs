@@ -13,7 +13,7 @@ namespace iQuest
 			Exp,
 			Money,
 			/// <summary>
-			/// Type 3 has no member, and Save writes no type byte for it.
+			/// Type 3 has no member; Save writes it back as it was read.
 			/// </summary>
 			Item = 2,
 			Fame = 4

@@ -66,8 +66,14 @@ namespace ShineTables.Tests
 
             if (IsDropped)
             {
-                DataObject Data = new DataObject(DataFormats.FileDrop, new[] { Path });
-                Call(Window, "Tables_DragDrop", Window, new DragEventArgs(Data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                DragEventArgs Text = new DragEventArgs(new DataObject(DataFormats.Text, Path), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+                Call(Window, "Tables_DragOver", Window, Text);
+                Assert.Equal(DragDropEffects.None, Text.Effect);
+
+                DragEventArgs Files = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { Path }), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+                Call(Window, "Tables_DragOver", Window, Files);
+                Assert.Equal(DragDropEffects.All, Files.Effect);
+                Call(Window, "Tables_DragDrop", Window, Files);
             }
             else
             {
@@ -92,6 +98,15 @@ namespace ShineTables.Tests
 
             Assert.StartsWith("Could Not Open items.txt", Label(Window, "Status"));
             Assert.Equal(Color.Red, Get<ToolStripLabel>(Window, "Status").ForeColor);
+
+            // A file open before keeps its tables and grids when the next one cannot be read
+            string Open = TableFile("items.txt", Items);
+            Call(Window, "OpenPath", Open);
+            Call(Window, "OpenPath", TableFile("bad.txt", "#Record\t1\n#END\n"));
+            Assert.StartsWith("Could Not Open bad.txt", Label(Window, "Status"));
+            Get<TabControl>(Window, "Tables").SelectedIndex = 1;
+            Assert.Equal("Changed To Table Shops!", Label(Window, "Status"));
+            Assert.Equal(Open, Get<Shine_Tables.Lib.ShineTable>(Window, "OpenTable").FilePath);
         }
 
         [Fact]
@@ -108,6 +123,12 @@ namespace ShineTables.Tests
             Main Reopened = Opened(Path);
             Assert.Equal(3, ((DataTable)Grid(Reopened, 0).DataSource).Rows.Count);
             Assert.Equal(new object[] { "7", "Bert" }, ((DataTable)Grid(Reopened, 1).DataSource).Rows[0].ItemArray);
+
+            // Saved elsewhere, twice: the opened file stays
+            Shine_Tables.Lib.ShineTable Table = Get<Shine_Tables.Lib.ShineTable>(Reopened, "OpenTable");
+            Table.Save(Path + ".copy");
+            Table.Save(Path + ".copy");
+            Assert.Equal(File.ReadAllText(Path), File.ReadAllText(Path + ".copy"));
         }
 
         [Fact]

@@ -504,6 +504,8 @@ namespace Shine_Tables
             {
                 Replacer.Close();
             }
+            OpenMassEditors.Clear();
+            OpenReplacers.Clear();
 
             // Set Colors
             if (IsClosing == false)
@@ -542,20 +544,21 @@ namespace Shine_Tables
         }
 
         /// <summary>
-        /// Every drag is accepted, whatever its data, and DragDrop reads only the file-drop format.
+        /// Only a drag of files is accepted, since DragDrop reads only the file-drop format.
         /// </summary>
-        private void Tables_DragOver(object Sender, DragEventArgs Args) => Args.Effect = DragDropEffects.All;
+        private void Tables_DragOver(object Sender, DragEventArgs Args) => Args.Effect = Args.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.All : DragDropEffects.None;
 
         private void OpenPath(string FilePath)
         {
             try
             {
+                // Open Shine Table File, The Open One Stays Until This One Is Read
+                ShineTable NewTable = new ShineTable();
+                NewTable.Open(FilePath);
+                OpenTable = NewTable;
+
                 // Reset The Loaded Grids
                 LoadedGrids = new List<DataGridView>();
-
-                // Open Shine Table File
-                OpenTable = new ShineTable();
-                OpenTable.Open(FilePath);
                 // The title shows the settings name and the number of tables, for example "Name ::
                 // Tables -> 3".
                 this.Text = string.Format("{0} :: Tables -> {1}", Properties.Settings.Default.Name, OpenTable.Tables.Count);
@@ -613,7 +616,7 @@ namespace Shine_Tables
                     Program.Message("This File Cannot Be Read!");
                     Environment.Exit(0);
                 }
-                SetStatus(Color.Red, "Could Not Open {0} -> {1}!", Path.GetFileName(OpenTable.FilePath), ex.ToString());
+                SetStatus(Color.Red, "Could Not Open {0} -> {1}!", Path.GetFileName(FilePath), ex.ToString());
             }
         }
         #endregion

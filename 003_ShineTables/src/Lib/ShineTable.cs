@@ -110,74 +110,80 @@ namespace Shine_Tables.Lib
         private void ReadFile()
         {
             //Begin Reading ;)
-            while (IsReading())
+            try
             {
-                //Read first line
-                String Line = Reader.ReadLine();
-
-                //Split by comment character if possible
-                if (Line.Contains(";"))
+                while (IsReading())
                 {
-                    // Everything after the first ';' is dropped, including a ';' inside a value. A
-                    // line that holds only a comment is skipped.
-                    Line = Line.Split(';')[0];
-                    if (Line.Length == 0)
-                        continue;
-                }
+                    //Read first line
+                    String Line = Reader.ReadLine();
 
-                //Remove all running Tabs
-                Line = Regex.Replace(Line, "\t+", "\t");
-
-                //Get Array from Line
-                Line = Line.TrimEnd('\t');
-                // Tabs are trimmed from the end only, so a leading tab gives an empty first field.
-                String[] Array = Line.Split('\t');
-                int Index = 0;
-                // The command is the last field that starts with '#'. A later value beginning with
-                // '#' would be taken as the command.
-                for (int i = 0; i < Array.Length; i++)
-                    if (Array[i].StartsWith("#"))
-                        Index = i;
-
-                //Switch on command
-                switch (Array[Index].ToLower())
-                {
-                    case "#end" :
-                        EOf = true;
-                        continue;
-                    case "#columntype" :
-                        if (!IsNPCFile)
-                            ProcessColumnType(Line);
-                        continue;
-                    case "#columnname" :
-                        if (!IsNPCFile)
-                            ProcessColumnName(Line);
-                        continue;
-                    case "#table" :
-                        if (IsNPCFile) //Ignore tables in NPC files due to the limitations the Table system has
-                        {
-                            // Each table marker in an NPC file advances to the next prebuilt
-                            // table. A third marker would select an index with no table.
-                            CurrentTable++;
+                    //Split by comment character if possible
+                    if (Line.Contains(";"))
+                    {
+                        // Everything after the first ';' is dropped, including a ';' inside a value. A
+                        // line that holds only a comment is skipped.
+                        Line = Line.Split(';')[0];
+                        if (Line.Length == 0)
                             continue;
-                        }
-                        ProcessTable(Line, Array, Index);
-                        continue;
-                    case "#recordin":
-                        // Records go into whichever table is current, so a record needs a table
-                        // marker before it.
-                        ProcessRecord(Array, Index);
-                        continue;
-                    case "#record":
-                        ProcessRecord(Array, Index);;
-                        continue;
-                    default:
-                        ProcessDefault(Line, Array, Index);
-                        continue;
+                    }
+
+                    //Remove all running Tabs
+                    Line = Regex.Replace(Line, "\t+", "\t");
+
+                    //Get Array from Line
+                    Line = Line.TrimEnd('\t');
+                    // Tabs are trimmed from the end only, so a leading tab gives an empty first field.
+                    String[] Array = Line.Split('\t');
+                    int Index = 0;
+                    // The command is the last field that starts with '#'. A later value beginning with
+                    // '#' would be taken as the command.
+                    for (int i = 0; i < Array.Length; i++)
+                        if (Array[i].StartsWith("#"))
+                            Index = i;
+
+                    //Switch on command
+                    switch (Array[Index].ToLower())
+                    {
+                        case "#end" :
+                            EOf = true;
+                            continue;
+                        case "#columntype" :
+                            if (!IsNPCFile)
+                                ProcessColumnType(Line);
+                            continue;
+                        case "#columnname" :
+                            if (!IsNPCFile)
+                                ProcessColumnName(Line);
+                            continue;
+                        case "#table" :
+                            if (IsNPCFile) //Ignore tables in NPC files due to the limitations the Table system has
+                            {
+                                // Each table marker in an NPC file advances to the next prebuilt
+                                // table. A third marker would select an index with no table.
+                                CurrentTable++;
+                                continue;
+                            }
+                            ProcessTable(Line, Array, Index);
+                            continue;
+                        case "#recordin":
+                            // Records go into whichever table is current, so a record needs a table
+                            // marker before it.
+                            ProcessRecord(Array, Index);
+                            continue;
+                        case "#record":
+                            ProcessRecord(Array, Index);;
+                            continue;
+                        default:
+                            ProcessDefault(Line, Array, Index);
+                            continue;
+                    }
                 }
             }
-            //Close the reader
-            Reader.Close();
+            finally
+            {
+                //Close the reader, also when a line cannot be read
+                Reader.Close();
+            }
         }
 
         //Save the shine table at the specified pathway
@@ -190,8 +196,8 @@ namespace Shine_Tables.Lib
             // FilePath.bak. File.Copy throws if FilePath no longer exists.
             File.Copy(FilePath, String.Format("{0}.bak", FilePath));
 
-            //Delete current version
-            File.Delete(FilePath);
+            //Delete the version at the target path
+            File.Delete(Path);
             //Create new version & Prefill headers
             File.Create(Path).Close();
             Writer = new StreamWriter(Path);

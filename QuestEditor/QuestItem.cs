@@ -39,7 +39,7 @@ namespace QuestEditor
                     return;
 
                 case ItemOffset.ItemAmount:
-                    Amount = Convert.ToUInt16(data);
+                    Amount = data;
                     return;
 
                 case ItemOffset.ItemType:

@@ -57,9 +57,9 @@ namespace QuestModels
 		{
 			get
 			{
-				uint num = (uint)(616 + (Encoding.Default.GetByteCount(this.StartScript) + 1));
-				num += (uint)(Encoding.Default.GetByteCount(this.ActionScript) + 1);
-				return num + (uint)(Encoding.Default.GetByteCount(this.FinishScript) + 1);
+				uint length = (uint)(616 + (Encoding.Default.GetByteCount(this.StartScript) + 1));
+				length += (uint)(Encoding.Default.GetByteCount(this.ActionScript) + 1);
+				return length + (uint)(Encoding.Default.GetByteCount(this.FinishScript) + 1);
 			}
 		}
 
@@ -257,24 +257,23 @@ namespace QuestModels
 
 		public void SetRewardDataHex(string hex)
 		{
-			string[] array = hex.Split(new char[]
+			string[] tokens = hex.Split(new char[]
 			{
 				' '
 			});
 			// Exactly 18 tokens are required, so a double space or a trailing space counts as an
 			// extra token.
-			bool flag = array.Length != 18;
-			if (flag)
+			if (tokens.Length != 18)
 			{
 				throw new Exception("Incorrect lenght!");
 			}
-			int num = 0;
-			while (num < array.Length)
+			int index = 0;
+			while (index < tokens.Length)
 			{
 				// Each byte is parsed in place. If one token is bad, the bytes before it are
 				// already changed when the exception is thrown.
-				this.RewardData[num] = byte.Parse(array[num], NumberStyles.HexNumber);
-				num++;
+				this.RewardData[index] = byte.Parse(tokens[index], NumberStyles.HexNumber);
+				index++;
 			}
 		}
 	}

@@ -32,12 +32,11 @@ namespace QuestStorage
 		{
 			get
 			{
-				foreach (Quest current in this.Quests)
+				foreach (Quest quest in this.Quests)
 				{
-					bool flag = current.ID == id;
-					if (flag)
+					if (quest.ID == id)
 					{
-						return current;
+						return quest;
 					}
 				}
 				return null;
@@ -46,8 +45,7 @@ namespace QuestStorage
 
 		public QuestFile(string path)
 		{
-			bool flag = !File.Exists(path);
-			if (flag)
+			if (!File.Exists(path))
 			{
 				throw new Exception("File does not exists");
 			}
@@ -58,13 +56,13 @@ namespace QuestStorage
 				this.reader = new BinaryReader(this.stream);
 				// The two leading bytes are kept unread and written back unchanged by Save.
 				this.header = this.reader.ReadBytes(2);
-				short num = this.reader.ReadInt16();
-				short num2 = 0;
+				short count = this.reader.ReadInt16();
+				short index = 0;
 				// The count is a signed 16-bit value, so a negative count reads no quests.
-				while ((int)num2 < (int)num)
+				while (index < count)
 				{
 					this.ReadQuest();
-					num2 += 1;
+					index += 1;
 				}
 			}
 			finally
@@ -135,8 +133,8 @@ namespace QuestStorage
 
 		private void ReadRewards(Quest quest)
 		{
-			byte b = 0;
-			while ((int)b < (int)this.rewardCount)
+			byte index = 0;
+			while (index < this.rewardCount)
 			{
 				iQuest.QuestReward questReward = new iQuest.QuestReward
 				{
@@ -144,8 +142,7 @@ namespace QuestStorage
 					Type = (iQuest.QuestReward.RewardType)this.reader.ReadByte(),
 					unkShort = this.reader.ReadUInt16()
 				};
-				bool flag = questReward.Type == iQuest.QuestReward.RewardType.Item;
-				if (flag)
+				if (questReward.Type == iQuest.QuestReward.RewardType.Item)
 				{
 					questReward.Value = this.reader.ReadUInt16();
 					questReward.ItemCount = this.reader.ReadUInt16();
@@ -158,12 +155,11 @@ namespace QuestStorage
 					questReward.Amount = this.reader.ReadUInt64();
 				}
 				quest.rewards.Add(questReward);
-				b += 1;
+				index += 1;
 			}
-			Stream baseStream = this.reader.BaseStream;
 			// These 6 bytes are skipped and never written back, yet Save writes three 2-byte
 			// script lengths in this place.
-			baseStream.Position += 6L;
+			this.reader.BaseStream.Position += 6L;
 			quest.RewardData = this.reader.ReadBytes(18);
 		}
 
@@ -179,43 +175,43 @@ namespace QuestStorage
 				for (int i = 0; i < this.Quests.Count; i++)
 				{
 					this.WriteHeader(binaryWriter, this.Quests[i]);
-					byte b = 0;
-					foreach (QuestObjective current in this.Quests[i].objectives)
+					byte objectivesWritten = 0;
+					foreach (QuestObjective objective in this.Quests[i].objectives)
 					{
-						b += 1;
-						binaryWriter.Write(Convert.ToByte(current.isActive));
-						binaryWriter.Write(Convert.ToByte(current.isMob));
-						binaryWriter.Write(current.ID);
-						binaryWriter.Write(Convert.ToByte(current.HasToBeKilled));
-						binaryWriter.Write(current.Amount);
+						objectivesWritten += 1;
+						binaryWriter.Write(Convert.ToByte(objective.isActive));
+						binaryWriter.Write(Convert.ToByte(objective.isMob));
+						binaryWriter.Write(objective.ID);
+						binaryWriter.Write(Convert.ToByte(objective.HasToBeKilled));
+						binaryWriter.Write(objective.Amount);
 					}
 					// Pads to the fixed 5 objective records of 6 bytes each; more than 5 objectives
 					// would make the count negative and add no padding.
-					for (int j = 0; j < 5 - (int)b; j++)
+					for (int j = 0; j < 5 - objectivesWritten; j++)
 					{
 						this.WritePadding(binaryWriter, 6);
 					}
-					byte b2 = 0;
-					foreach (QuestSlot current2 in this.Quests[i].slots)
+					byte slotsWritten = 0;
+					foreach (QuestSlot slot in this.Quests[i].slots)
 					{
-						b2 += 1;
-						binaryWriter.Write(current2.isActive);
-						binaryWriter.Write(current2.Type);
-						binaryWriter.Write(current2.ID);
-						binaryWriter.Write(current2.Amount);
+						slotsWritten += 1;
+						binaryWriter.Write(slot.isActive);
+						binaryWriter.Write(slot.Type);
+						binaryWriter.Write(slot.ID);
+						binaryWriter.Write(slot.Amount);
 					}
 					// Pads to the fixed 10 slot records of 6 bytes each.
-					for (int k = 0; k < 10 - (int)b2; k++)
+					for (int k = 0; k < 10 - slotsWritten; k++)
 					{
 						this.WritePadding(binaryWriter, 6);
 					}
 					binaryWriter.Write(this.Quests[i].ItemData);
-					byte b3 = 0;
-					foreach (iQuest.QuestReward current3 in this.Quests[i].rewards)
+					byte rewardsWritten = 0;
+					foreach (iQuest.QuestReward reward in this.Quests[i].rewards)
 					{
-						b3 += 1;
-						binaryWriter.Write(current3.isGiven);
-						switch (current3.Type)
+						rewardsWritten += 1;
+						binaryWriter.Write(reward.isGiven);
+						switch (reward.Type)
 						{
 						// Type codes are written explicitly; a type outside these four is written as it
 						// was read.
@@ -232,25 +228,24 @@ namespace QuestStorage
 							binaryWriter.Write((byte)4);
 							break;
 						default:
-							binaryWriter.Write((byte)current3.Type);
+							binaryWriter.Write((byte)reward.Type);
 							break;
 						}
-						binaryWriter.Write(current3.unkShort);
-						bool flag = current3.Type == iQuest.QuestReward.RewardType.Item;
-						if (flag)
+						binaryWriter.Write(reward.unkShort);
+						if (reward.Type == iQuest.QuestReward.RewardType.Item)
 						{
-							binaryWriter.Write(current3.Value);
-							binaryWriter.Write(current3.ItemCount);
-							binaryWriter.Write(current3.unkDword);
+							binaryWriter.Write(reward.Value);
+							binaryWriter.Write(reward.ItemCount);
+							binaryWriter.Write(reward.unkDword);
 						}
 						else
 						{
-							binaryWriter.Write(current3.Amount);
+							binaryWriter.Write(reward.Amount);
 						}
 					}
 					// Pads up to 12 reward entries of 12 bytes each; the arithmetic is int, so more
 					// than 12 rewards write no padding.
-					for (int l = 0; l < (int)(this.rewardCount - b3); l++)
+					for (int l = 0; l < this.rewardCount - rewardsWritten; l++)
 					{
 						this.WritePadding(binaryWriter, 12);
 					}
@@ -307,22 +302,21 @@ namespace QuestStorage
 
 		private string ReadString()
 		{
-			int num = 0;
-			byte[] array = new byte[256];
-			byte b;
+			int length = 0;
+			byte[] buffer = new byte[256];
+			byte value;
 			// Reads up to a zero byte; the buffer doubles when full, so any length fits.
-			while ((b = this.reader.ReadByte()) != 0)
+			while ((value = this.reader.ReadByte()) != 0)
 			{
-				bool flag = array.Length == num;
-				if (flag)
+				if (buffer.Length == length)
 				{
-					Array.Resize<byte>(ref array, array.Length * 2);
+					Array.Resize<byte>(ref buffer, buffer.Length * 2);
 				}
-				array[num++] = b;
+				buffer[length++] = value;
 			}
 			// Encoding.Default is the system ANSI code page, so text round-trips only on a machine
 			// with the same code page.
-			return Encoding.Default.GetString(array, 0, num);
+			return Encoding.Default.GetString(buffer, 0, length);
 		}
 
 		private void WritePadding(BinaryWriter writer, int count)

@@ -171,7 +171,7 @@ namespace Shine_Tables.Lib
                             ProcessRecord(Array, Index);
                             continue;
                         case "#record":
-                            ProcessRecord(Array, Index);;
+                            ProcessRecord(Array, Index);
                             continue;
                         default:
                             ProcessDefault(Line, Array, Index);
@@ -280,7 +280,6 @@ namespace Shine_Tables.Lib
         private void ProcessColumnName(String Line)
         {
             String[] Array = Line.Split("\t\n".ToCharArray());
-            int Index = 0;
             for (int i = 0; i < Array.Length; i++)
             {
                 String L = Array[i];

@@ -661,7 +661,7 @@ namespace Shine_Tables
         private void OnTabRightClick(Point MousePoint)
         {
             // Create
-            ContextMenu BlankRowMenu = new ContextMenu()
+            ContextMenu TabMenu = new ContextMenu()
             {
                 MenuItems = {
                     { "Rest Filter", RestTableFilter }
@@ -669,7 +669,7 @@ namespace Shine_Tables
             };
 
             // Show
-            BlankRowMenu.Show(this.GetActiveTable(), MousePoint);
+            TabMenu.Show(this.GetActiveTable(), MousePoint);
         }
 
         private void RestTableFilter(object Sender, EventArgs Args)
